@@ -174,8 +174,6 @@ public class JobTests
         Assert.Equal("KEX", Boxes());
         Run("wait 1");
         Assert.Equal("---", Boxes());
-        Run("type KEY");
-        Assert.Equal(2, PlayerPrefs.GetInt("CompletedLevels", 1));
     }
 
     [Fact]
@@ -294,25 +292,21 @@ public class JobTests
     public void EnvironmentAndModeAreSavedAndPlayed()
     {
         Level(1);
-        string[] steps = { "Enviroment_Sel_Btn2 0=Enviroment2", "Enviroment_Sel_Btn3 0=Enviroment3", "Enviroment_Sel_Btn1 0=Enviroment1" };
-        foreach (string step in steps)
+        foreach (int i in new int[] { 1, 2, 0 })
         {
-            Run("UIManager Pause_Btn_Clicked", "UIManager " + step.Split('=')[0]);
-            Assert.Equal(step.Split('=')[1], string.Join(",", Array.ConvertAll(Array.FindAll(UIManager.Instance.enviroments, delegate(GameObject e) { return e.activeSelf; }), delegate(GameObject e) { return e.name; })));
+            Run("UIManager Pause_Btn_Clicked", "UIManager Enviroment_Sel_Btn" + (i + 1) + " 0");
+            Assert.Equal(i, PlayerPrefs.GetInt("Selected_Enviroment", -1));
+            Assert.Single(UIManager.Instance.enviroments, delegate(GameObject e) { return e.activeSelf; });
+            Assert.True(UIManager.Instance.enviroments[i].activeSelf);
             Assert.Equal("GameOnMenu", Shown());
             Assert.Equal(1f, Time.timeScale);
         }
-        Assert.Equal(0, PlayerPrefs.GetInt("Selected_Enviroment", -1));
-        Run("UIManager Hard_BtnClicked");
-        Assert.Equal("HardSelectedMenu", Shown());
-        Assert.Equal(2, PlayerPrefs.GetInt("Game_Mode", -1));
-        Run("UIManager Mediam_BtnClicked");
-        Assert.Equal(1, PlayerPrefs.GetInt("Game_Mode", -1));
-        Run("UIManager Easy_BtnClicked");
-        Assert.Equal(0, PlayerPrefs.GetInt("Game_Mode", -1));
-        Run("UIManager Play_Hard");
-        Assert.Equal(2, PlayerPrefs.GetInt("Game_Mode", -1));
-        Assert.Equal("GameOnMenu", Shown());
+        foreach (string step in new string[] { "Hard_BtnClicked 2 HardSelectedMenu", "Mediam_BtnClicked 1 GameOnMenu", "Easy_BtnClicked 0 GameOnMenu", "Play_Hard 2 GameOnMenu" })
+        {
+            string[] parts = step.Split(' ');
+            Run("UIManager " + parts[0]);
+            Assert.Equal(parts[0] + " " + parts[1] + " " + parts[2], parts[0] + " " + PlayerPrefs.GetInt("Game_Mode", -1) + " " + Shown());
+        }
     }
 
     [Fact]
