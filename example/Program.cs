@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 
@@ -23,6 +24,7 @@ public static class Program
     public static void Command(string line)
     {
         string[] words = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        float seconds = 0;
         if (words.Length == 0)
         {
             return;
@@ -40,9 +42,9 @@ public static class Program
             }
             Input.inputString = "";
         }
-        else if (words[0] == "wait" && words.Length == 2)
+        else if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
         {
-            for (int i = (int)Math.Round(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) / Engine.step); i > 0; i--)
+            for (int i = (int)Math.Round(seconds / Engine.step); i > 0; i--)
             {
                 Engine.Frame();
             }
