@@ -51,22 +51,22 @@ public static class Program
         }
         else
         {
-            Tap(words);
+            Tap(words, line);
         }
     }
 
     // As a Unity button's OnClick does: the public method of a script on the active object.
-    private static void Tap(string[] words)
+    private static void Tap(string[] words, string line)
     {
         GameObject target = GameObject.Find(words[0]);
-        if (target == null || words.Length < 2)
+        if (target == null)
         {
             Console.WriteLine("no active object " + words[0]);
             return;
         }
         foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour>())
         {
-            MethodInfo method = script.GetType().GetMethod(words[1]);
+            MethodInfo method = words.Length < 2 ? null : script.GetType().GetMethod(words[1]);
             if (method != null && method.GetParameters().Length == words.Length - 2)
             {
                 Engine.Guard(delegate
@@ -82,6 +82,6 @@ public static class Program
                 return;
             }
         }
-        Console.WriteLine("no method " + words[1] + " on " + words[0]);
+        Console.WriteLine("no such method on " + line);
     }
 }
