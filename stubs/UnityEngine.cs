@@ -91,17 +91,26 @@ namespace UnityEngine
 
         public GameObject gameObject
         {
-            get { return this; }
+            get
+            {
+                return this;
+            }
         }
 
         public bool activeSelf
         {
-            get { return active; }
+            get
+            {
+                return active;
+            }
         }
 
         public bool activeInHierarchy
         {
-            get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get
+            {
+                return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+            }
         }
 
         public void SetActive(bool value)
@@ -163,7 +172,10 @@ namespace UnityEngine
 
         public Transform transform
         {
-            get { return gameObject.transform; }
+            get
+            {
+                return gameObject.transform;
+            }
         }
 
         public T GetComponent<T>() where T : Component
@@ -188,7 +200,10 @@ namespace UnityEngine
 
         public int childCount
         {
-            get { return children.Count; }
+            get
+            {
+                return children.Count;
+            }
         }
 
         public Transform GetChild(int index)
@@ -382,7 +397,10 @@ namespace UnityEngine
 
         public static float time
         {
-            get { return (float)now; }
+            get
+            {
+                return (float)now;
+            }
         }
 
         public static int frameCount { get; internal set; }
