@@ -209,11 +209,17 @@ public class UIManager : MonoBehaviour
 
     public void Coin_Subtracted(int coins)
     {
+        if (PlayerPrefs.GetInt("Target_Collected_Diamond", 5) < coins)
+        {
+            return;
+        }
         increamentCoins = coins;
         deductCoins = true;
         addCoins = false;
         coinsAnimation = true;
         coinsToSub = coins;
+        collectedCoins = PlayerPrefs.GetInt("Target_Collected_Diamond", 5) - coins;
+        PlayerPrefs.SetInt("Target_Collected_Diamond", collectedCoins);
     }
 
     public void CoinCollected(int coins, bool spawnUICoin)
@@ -241,7 +247,7 @@ public class UIManager : MonoBehaviour
 
     /// <summary>
     /// animationCompleted blocks a second 100-coin deduction while a coin animation is still
-    /// running.
+    /// running. A balance below 100 is left as it is.
     /// </summary>
     public void Deduct_Amount()
     {

@@ -348,6 +348,8 @@ public class JobTests
         Assert.Equal("8", TextOf("Diamonds"));
         Run("UIManager Update_Diamond_Text");
         Assert.Equal("10", TextOf("Diamonds"));
+        Run("UIManager Deduct_Amount", "UIManager CoinCollected 100 false", "UIManager Deduct_Amount");
+        Assert.Equal(10, PlayerPrefs.GetInt("Target_Collected_Diamond", 0));
     }
 
     [Fact]
